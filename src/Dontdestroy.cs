@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class Dontdestroy : MonoBehaviour
+{
+    #region Methods
+    public Dontdestroy() : base()
+    {
+
+    }
+    public static Dontdestroy instance;
+    /// <summary>
+    /// Keeps only the first instance across scene loads and destroys any duplicates.
+    /// </summary>
+    void Awake()
+    {
+        if (instance == null)
+        {
+            instance = this;
+            DontDestroyOnLoad(this);
+        }
+        else
+        {
+            Destroy(this.gameObject);
+        }
+    }
+		#endregion
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class Levelgonefailed : MonoBehaviour
+{
+    #region Methods
+    public Levelgonefailed() : base()
+    {
+
+    }
+    /// <summary>
+    /// Only the Player-tagged collider fails the level. Gameplay is paused at time scale 0.
+    /// </summary>
+    void OnTriggerEnter(Collider Col)
+    {
+        if (Col.gameObject.tag == "Player")
+        {
+            gameplaymanagercode.instance.Failedgame_func();
+        }
+    }
+		#endregion
+}
