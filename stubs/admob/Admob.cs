@@ -35,6 +35,14 @@ namespace admob
             return instance ??= new Admob();
         }
 
+        /// <summary>
+        /// Drops the instance and its subscribers, as when the game is started anew.
+        /// </summary>
+        public static void Reset()
+        {
+            instance = null;
+        }
+
         public void initAdmob(string bannerId, string interstitialId)
         {
             Console.WriteLine("admob: init");
