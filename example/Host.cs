@@ -118,7 +118,7 @@ public class Host
             return "time is stopped: nothing happens";
         if (vehicle == null)
             return "no vehicle: nothing happens";
-        foreach (Component script in target.components.ToList())
+        foreach (Component script in target.components)
             Call(script, "OnTriggerEnter", vehicle);
         return vehicle.gameObject.name + " entered " + trigger;
     }

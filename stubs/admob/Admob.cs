@@ -7,7 +7,7 @@ namespace admob
 {
     public delegate void AdmobEventHandler(string eventName, string msg);
 
-    public enum AdmobGender { MALE, FEMALE }
+    public enum AdmobGender { MALE }
 
     public enum AdSize { Banner }
 
