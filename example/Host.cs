@@ -1,6 +1,6 @@
 // The example host: it plays the engine's part. It builds the scenes of Scenes.cs, calls the
-// scripts' Awake, Start, Update and OnTriggerEnter, and turns typed lines into presses and
-// triggers.
+// scripts' Awake, Start, Update, OnTriggerEnter and OnDestroy, and turns typed lines into presses
+// and triggers.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -37,6 +37,8 @@ public class Host
 
     public void Load(string name)
     {
+        foreach (Component script in objects.Where(o => !o.kept || o.destroyed).SelectMany(o => o.components).ToList())
+            Call(script, "OnDestroy");
         objects.RemoveAll(o => !o.kept || o.destroyed);
         buttons.Clear();
         scene = name;

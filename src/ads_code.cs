@@ -22,10 +22,19 @@ public class ads_code : MonoBehaviour {
     {
 
     }
+    void OnDestroy()
+    {
+        // Admob is one object for the whole game, so this component's handlers leave with it.
+        Admob ad = Admob.Instance();
+        ad.bannerEventHandler -= onBannerEvent;
+        ad.interstitialEventHandler -= onInterstitialEvent;
+        ad.rewardedVideoEventHandler -= onRewardedVideoEvent;
+        ad.nativeBannerEventHandler -= onNativeBannerEvent;
+    }
     void initAdmob()
     {
         ad = Admob.Instance();
-        // Start runs once per component, so each handler is subscribed once.
+        // Start runs once per component, so each handler is subscribed once; OnDestroy removes them.
         ad.bannerEventHandler += onBannerEvent;
         ad.interstitialEventHandler += onInterstitialEvent;
         ad.rewardedVideoEventHandler += onRewardedVideoEvent;
