@@ -37,9 +37,10 @@ public class Host
 
     public void Load(string name)
     {
-        foreach (Component script in objects.Where(o => !o.kept || o.destroyed).SelectMany(o => o.components).ToList())
+        List<GameObject> gone = objects.Where(o => !o.kept || o.destroyed).ToList();
+        foreach (Component script in gone.SelectMany(o => o.components))
             Call(script, "OnDestroy");
-        objects.RemoveAll(o => !o.kept || o.destroyed);
+        objects.RemoveAll(gone.Contains);
         buttons.Clear();
         scene = name;
         List<GameObject> built = Scenes.Build(name, buttons);
