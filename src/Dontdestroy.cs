@@ -3,10 +3,6 @@ using UnityEngine;
 public class Dontdestroy : MonoBehaviour
 {
     #region Methods
-    public Dontdestroy() : base()
-    {
-
-    }
     public static Dontdestroy instance;
     /// <summary>
     /// Keeps only the first instance across scene loads and destroys any duplicates.

@@ -3,10 +3,6 @@ using UnityEngine;
 public class Levelgonefailed : MonoBehaviour
 {
     #region Methods
-    public Levelgonefailed() : base()
-    {
-
-    }
     /// <summary>
     /// Only the Player-tagged collider fails the level. Gameplay is paused at time scale 0.
     /// </summary>

@@ -5,10 +5,6 @@ using UnityEngine.UI;
 public class Menumngr : MonoBehaviour
 {
     #region Methods
-    public Menumngr() : base()
-    {
-
-    }
     public AudioSource Soundsofgame;
     public Button Steercontrl;
     public Button TILTContrl;

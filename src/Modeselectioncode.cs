@@ -4,10 +4,6 @@ using UnityEngine.SceneManagement;
 public class Modeselectioncode : MonoBehaviour
 {
     #region Methods
-    public Modeselectioncode() : base()
-    {
-
-    }
     public GameObject Modeselectionpanel;
     public GameObject Offroadcarpnlselection;
     public GameObject eurocargotruckselectionpnl;

@@ -3,10 +3,6 @@ using UnityEngine;
 public class Turnonnextpoint : MonoBehaviour
 {
     #region Methods
-    public Turnonnextpoint() : base()
-    {
-
-    }
     public GameObject theoldcheckpoint;
     public GameObject thenewcheckpoint;
     /// <summary>

@@ -3,10 +3,6 @@ using UnityEngine;
 public class completedone : MonoBehaviour
 {
     #region Methods
-    public completedone() : base()
-    {
-
-    }
     /// <summary>
     /// Only the Player-tagged collider counts. Invoke runs on scaled time, so at 0.2 speed the
     /// one-second delay lasts about five real seconds of slow motion.

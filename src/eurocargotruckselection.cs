@@ -5,10 +5,6 @@ using UnityEngine.SceneManagement;
 public class eurocargotruckselection : MonoBehaviour
 {
     #region Methods
-    public eurocargotruckselection() : base()
-    {
-
-    }
     public GameObject[] Eurotruckmodels;
     public GameObject nextcar;
     public GameObject prevcar;

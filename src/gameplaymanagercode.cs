@@ -5,10 +5,6 @@ using UnityEngine.SceneManagement;
 public class gameplaymanagercode : MonoBehaviour
 {
     #region Methods
-    public gameplaymanagercode() : base()
-    {
-
-    }
     public GameObject Complete_pnl;
     public GameObject Failed_pnl;
     public GameObject Pause_pnl;

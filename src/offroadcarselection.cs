@@ -5,10 +5,6 @@ using UnityEngine.UI;
 public class offroadcarselection : MonoBehaviour
 {
     #region Methods
-    public offroadcarselection() : base()
-    {
-
-    }
     public GameObject[] Offroadcars;
     public GameObject nextcar;
     public GameObject prevcar;

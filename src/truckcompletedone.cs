@@ -3,10 +3,6 @@ using UnityEngine;
 public class truckcompletedone : MonoBehaviour
 {
     #region Methods
-    public truckcompletedone() : base()
-    {
-
-    }
     /// <summary>
     /// Only the Player-tagged collider counts. At 0.2 speed the one-second Invoke lasts about five
     /// real seconds before the truck level completes.
