@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class Dontdestroy : MonoBehaviour
 {
-    #region Methods
     public static Dontdestroy instance;
     /// <summary>
     /// Keeps only the first instance across scene loads and destroys any duplicates.
@@ -19,5 +18,4 @@ public class Dontdestroy : MonoBehaviour
             Destroy(this.gameObject);
         }
     }
-		#endregion
 }

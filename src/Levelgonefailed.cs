@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class Levelgonefailed : MonoBehaviour
 {
-    #region Methods
     /// <summary>
     /// Only the Player-tagged collider fails the level. Gameplay is paused at time scale 0.
     /// </summary>
@@ -13,5 +12,4 @@ public class Levelgonefailed : MonoBehaviour
             gameplaymanagercode.instance.Failedgame_func();
         }
     }
-		#endregion
 }

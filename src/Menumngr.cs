@@ -4,7 +4,6 @@ using UnityEngine.UI;
 
 public class Menumngr : MonoBehaviour
 {
-    #region Methods
     public AudioSource Soundsofgame;
     public Button Steercontrl;
     public Button TILTContrl;
@@ -122,6 +121,4 @@ public class Menumngr : MonoBehaviour
     {
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.jeep.offroad.suv.extreme.off.road.free");
     }
-
-		#endregion
 }

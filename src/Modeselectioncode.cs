@@ -3,7 +3,6 @@ using UnityEngine.SceneManagement;
 
 public class Modeselectioncode : MonoBehaviour
 {
-    #region Methods
     public GameObject Modeselectionpanel;
     public GameObject Offroadcarpnlselection;
     public GameObject eurocargotruckselectionpnl;
@@ -44,5 +43,4 @@ public class Modeselectioncode : MonoBehaviour
         eurocargotruckselectionpnl.SetActive(false);
         Modeselectionpanel.SetActive(true);
     }
-		#endregion
 }

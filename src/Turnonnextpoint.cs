@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class Turnonnextpoint : MonoBehaviour
 {
-    #region Methods
     public GameObject theoldcheckpoint;
     public GameObject thenewcheckpoint;
     /// <summary>
@@ -16,5 +15,4 @@ public class Turnonnextpoint : MonoBehaviour
             Destroy(this.gameObject);
         }
     }
-		#endregion
 }

@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class completedone : MonoBehaviour
 {
-    #region Methods
     /// <summary>
     /// Only the Player-tagged collider counts. Invoke runs on scaled time, so at 0.2 speed the
     /// one-second delay lasts about five real seconds of slow motion.
@@ -25,5 +24,4 @@ public class completedone : MonoBehaviour
     {
         gameplaymanagercode.instance.Completegame_func();
     }
-		#endregion
 }

@@ -4,7 +4,6 @@ using UnityEngine.SceneManagement;
 
 public class eurocargotruckselection : MonoBehaviour
 {
-    #region Methods
     public GameObject[] Eurotruckmodels;
     public GameObject nextcar;
     public GameObject prevcar;
@@ -124,5 +123,4 @@ public class eurocargotruckselection : MonoBehaviour
             PlayerPrefs.DeleteAll();
         }
     }
-		#endregion
 }

@@ -4,7 +4,6 @@ using UnityEngine.SceneManagement;
 
 public class gameplaymanagercode : MonoBehaviour
 {
-    #region Methods
     public GameObject Complete_pnl;
     public GameObject Failed_pnl;
     public GameObject Pause_pnl;
@@ -92,5 +91,4 @@ public class gameplaymanagercode : MonoBehaviour
     {
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.jeep.offroad.suv.extreme.off.road.free");
     }
-		#endregion
 }

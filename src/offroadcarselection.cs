@@ -4,7 +4,6 @@ using UnityEngine.UI;
 
 public class offroadcarselection : MonoBehaviour
 {
-    #region Methods
     public GameObject[] Offroadcars;
     public GameObject nextcar;
     public GameObject prevcar;
@@ -158,5 +157,4 @@ public class offroadcarselection : MonoBehaviour
             PlayerPrefs.DeleteAll();
         }
     }
-		#endregion
 }

@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class truckcompletedone : MonoBehaviour
 {
-    #region Methods
     /// <summary>
     /// Only the Player-tagged collider counts. At 0.2 speed the one-second Invoke lasts about five
     /// real seconds before the truck level completes.
@@ -22,5 +21,4 @@ public class truckcompletedone : MonoBehaviour
     {
         truckgameplayvode.instance.Completegame_func();
     }
-		#endregion
 }
