@@ -46,8 +46,6 @@ public class ads_code : MonoBehaviour {
         // gender
         ad.setGender(AdmobGender.MALE);
 
-        string[] keywords = { "game", "crash", "male game" };
-
         Debug.Log("admob inited -------------");
     }
 
